@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using GarneBex.Interface;
+using GarneBex.DOE;
+
+using Utilities.SolnoLorCollections;
+using System.Collections.Generic;
+
+namespace GarneBex.EvoCOM_improved
+{
+    [Serializable]
+    public sealed class DiagonalIntDOE:
+        DOEAlgorithm<int>
+    {
+        #region Constructors
+        public DiagonalIntDOE(int numberOfExperiments, Random generator, EvolutionObjective objective
+            ) : base(numberOfExperiments, generator, objective)
+        {
+            
+        }
+        #endregion
+
+        #region Methods
+        public override IPopulation<int> Generate(SolnoLorList<IParameter<int>> parameters)
+        {
+            //Data definition
+            Population<int> population = new Population<int>();
+            Chromosome<int> chromosome = new Chromosome<int>();
+            chromosome.numberOfConstant = 0;
+            List<string> labelList = new List<string>(); //list var
+            int index; //index
+            int ind;
+            
+            //Evaluate the number of the constant parameters
+            foreach (IParameter<int> item in parameters)
+            {
+                if (!item.IsItVariable)
+                {
+                    chromosome.numberOfConstant++;
+                }
+            }
+            //for every experiments
+            for (int i = 0; i < numberOfExperiments; i++)
+            {
+                //if we have a certain number of parameters
+                foreach (IParameter<int> item in parameters)
+                {//if the current parameter is an enviroment parameter
+                    if (!item.IsItVariable)
+                    {
+                        chromosome.Phenotype.Add(item.LowerBound);
+                    }
+                    else
+                    {
+                        chromosome.Phenotype.Add(item.NumberOfElements/numberOfExperiments*i + i%item.NumberOfElements);
+                    }
+                }
+               
+                chromosome.SetChromosomeName(i);
+                //while there are chromosome with the same label
+                while (labelList.Contains(chromosome.Label))
+                {
+                    ind = generator.Next(0, parameters.Count);
+                    index = generator.Next(0, parameters[ind].Values.Count);
+                    chromosome.Phenotype[ind] = parameters[ind].Values[index];
+                    chromosome.SetChromosomeName(i);
+                }
+                population.Genome.Add((IChromosome<int>)chromosome.Clone());
+                labelList.Add(chromosome.Label);
+                chromosome.Phenotype.Clear();
+            }
+            return population;
+        }
+        public override double CalculateFitness(IChromosome<int> chromosome)
+        {
+            double fitness = double.NaN;
+            return fitness;
+        }
+        #endregion
+    }
+}

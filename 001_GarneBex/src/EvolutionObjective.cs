@@ -1,0 +1,7 @@
+namespace GarneBex
+{
+	/// <summary>
+	/// Obiettivo dell'evoluzione
+	/// </summary>
+	public enum EvolutionObjective {Minimize, Maximize};
+}
