@@ -286,10 +286,10 @@ namespace GarneBex
 
             index = 0;
             i = 0;
-            // For each constant slot index, scans from i for a constant that sits away from that
-            // slot, replaces it with a copy whose ID is index + 1 and re-adds it through AddAt. i
-            // is advanced past the variable entries met on the way, so later scans start beyond
-            // them.
+            // For each constant slot index, scans from i for the first constant; if it sits away
+            // from that slot, replaces it with a copy whose ID is index + 1 and re-adds it through
+            // AddAt. i is advanced past the variable entries met on the way, so later scans start
+            // beyond them.
             while (index < numOfConstant)
             {
                 int j = i;
@@ -302,8 +302,8 @@ namespace GarneBex
                             tmp = new Parameter<T>(index + 1, (Parameter<T>)Parameters[j]);
                             Parameters.RemoveAt(j);
                             Parameters.AddAt(tmp, index + 1);
-                            break;
                         }
+                        break;
                     }
                     else
                     {

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using GarneBex.Exception;
+using GarneBex.Enum;
 using GarneBex.Interface;
 using Utilities.SolnoLorCollections;
 using GarneBex.GUI;

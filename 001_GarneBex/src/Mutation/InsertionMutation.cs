@@ -44,6 +44,7 @@ namespace GarneBex.Mutation
             else
                 chromosome.Phenotype.Add(tmp1);
 
+            chromosome.Phenotype.RemoveAt(index1);
             if (index1 < chromosome.Phenotype.Count)
                 chromosome.Phenotype.Insert(index1, tmp2);
             else

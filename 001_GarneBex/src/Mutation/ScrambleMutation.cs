@@ -23,7 +23,7 @@ namespace GarneBex.Mutation
             int cut1 = generator.Next(chromosome.NumOfConstant, chromosome.Phenotype.Count);
             int cut2 = generator.Next(chromosome.NumOfConstant, chromosome.Phenotype.Count);
             while (cut2 == cut1)
-                cut2 = generator.Next(0, chromosome.Phenotype.Count);
+                cut2 = generator.Next(chromosome.NumOfConstant, chromosome.Phenotype.Count);
 
             if (cut1 > cut2)
             {
@@ -34,11 +34,13 @@ namespace GarneBex.Mutation
             
             IChromosome<int> mutant = (IChromosome<int>)Activator.CreateInstance(chromosome.GetType());
 
+            mutant.NumOfConstant = chromosome.NumOfConstant;
+            mutant.Phenotype.AddRange(chromosome.Phenotype.GetRange(0, cut1));
             chromosome.Phenotype.RemoveRange(0,cut1);
 
             for (int    i = 0; i < cut2-cut1; i++)
             {
-                int j = this.generator.Next(chromosome.NumOfConstant, cut2-cut1-i);                
+                int j = this.generator.Next(0, cut2-cut1-i);                
                 mutant.Phenotype.Add(chromosome[j]);
                 chromosome.Phenotype.RemoveAt(j);
             }

@@ -84,7 +84,7 @@ namespace GarneBex.Selection
             // The only random draw lies in [0, delta), and it fixes every later pointer.
             double startPoint = generator.NextDouble() * delta;
 
-            double sum = 0;
+            double sum = maps.Fitness[0];
             int i = 0, j = 0;
 
             while (j < numberParents)
@@ -96,10 +96,10 @@ namespace GarneBex.Selection
                 {
                     i++;
 
-                    // When i reaches numberParents, sum is set to the pointer so the inner loop
-                    // ends. i steps back to numberParents - 1, which is then picked for this
+                    // When i passes the last mapped chromosome, sum is set to the pointer so the
+                    // inner loop ends. i steps back to the last one, which is then picked for this
                     // pointer and for every later one.
-                    if (i == numberParents)
+                    if (i == maps.Chromosomes.Count)
                     {
                         sum = startPoint;
                         i--;

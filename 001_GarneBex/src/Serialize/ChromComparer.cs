@@ -1,7 +1,7 @@
 /*
  * Orders chromosomes by a property chosen at construction. Nulls always come first, and two nulls
- * are equal. The Fitness option sorts by ascending fitness. The Objective option treats every pair
- * of non-null chromosomes as equal.
+ * are equal. The Fitness option sorts by ascending fitness. The Objective option sorts by the
+ * ascending value of the first objective.
  */
 using System.Collections.Generic;
 using System.Xml.Serialization;
@@ -67,8 +67,8 @@ namespace GarneBex.Serialize
                     // fitness sorts first.
                     compareResult = chrom1.Fitness.CompareTo(chrom2.Fitness);
                     break;
-                // compareResult stays 0, so a sort by Objective keeps no particular order.
                 case ChromosomeComparision.Objective:
+                    compareResult = chrom1.Objectives[0].Value.CompareTo(chrom2.Objectives[0].Value);
                     break;
             }
             return compareResult;

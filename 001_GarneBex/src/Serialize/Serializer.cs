@@ -254,8 +254,8 @@ namespace GarneBex.Serialize
 			// Writes to OutputFilePath plus .xml after adding Config to the catalog. ID 1 marks
 			// the first chromosome of a run: the earlier file is deleted, and the catalog is
 			// written by a separate XmlSerializer without Clean, so that file keeps its
-			// declaration and xsi/xsd attributes. Other IDs append the cleaned catalog text after
-			// the existing content.
+			// declaration and xsi/xsd attributes. Other IDs rewrite the file with the cleaned
+			// catalog text.
 			bool Riuscito = false;
 
 			FileInfo fi = new FileInfo(ProjParam.OutputFilePath + ".xml");
@@ -287,7 +287,7 @@ namespace GarneBex.Serialize
 				else
 				{
 					string XMLwr = SIwr.Serialize(config).OuterXml;
-					using (System.IO.StreamWriter sr = new System.IO.StreamWriter(fi.FullName, true))
+					using (System.IO.StreamWriter sr = new System.IO.StreamWriter(fi.FullName, false))
 					{
 						sr.Write(XMLwr);
 						sr.Flush();

@@ -35,7 +35,7 @@ namespace GarneBex.Selection.Scaling
                     maxRank = 500;
                 }
 
-                scalingFunction = ((pressure - 1) / Math.Pow(pressure, maxRank - 1)) * Math.Pow(pressure, maxRank) - (i + 1);
+                scalingFunction = ((pressure - 1) / (Math.Pow(pressure, maxRank) - 1)) * Math.Pow(pressure, maxRank - (i + 1));
 
                 fitnessMap.AddChromosome(population[i], scalingFunction);
             }

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using GarneBex;
+using GarneBex.Interface;
+using Utilities.SolnoLorCollections;
+
+namespace Tests
+{
+    /// <summary>
+    /// Builds the parameter lists and populations that the tests hand to GarneBex.
+    /// </summary>
+    internal static class Build
+    {
+        /// <summary>
+        /// A genotype as a caller builds it: the parameters in the given order, sorted and given
+        /// their values by ConstrainedIntGenotypeBuilder.
+        /// </summary>
+        public static SolnoLorList<IParameter<int>> Genotype(params Parameter<int>[] parameters)
+        {
+            SolnoLorList<IParameter<int>> list = new SolnoLorList<IParameter<int>>();
+            foreach (Parameter<int> parameter in parameters)
+                list.Add(parameter);
+            new GarneBex.DOE.Alleles.ConstrainedIntGenotypeBuilder("test").SetGenotype(list, new GarneBex.GUI.ProjectParameter<int>());
+            return list;
+        }
+
+        public static Chromosome<int> Chromosome(int numOfConstant, double fitness, params int[] genes)
+        {
+            Chromosome<int> chromosome = new Chromosome<int>();
+            chromosome.Phenotype.AddRange(genes);
+            chromosome.NumOfConstant = numOfConstant;
+            chromosome.Fitness = fitness;
+            return chromosome;
+        }
+
+        /// <summary>
+        /// A population whose chromosome i has fitness fitness[i] and genes { i }.
+        /// </summary>
+        public static Population<int> Population(params double[] fitness)
+        {
+            Population<int> population = new Population<int>();
+            for (int i = 0; i < fitness.Length; i++)
+                population.Genome.Add(Chromosome(0, fitness[i], i));
+            return population;
+        }
+
+        public static List<int> Genes(IChromosome<int> chromosome)
+        {
+            return new List<int>(chromosome.Phenotype);
+        }
+    }
+}
