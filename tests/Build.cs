@@ -29,6 +29,7 @@ namespace Tests
             chromosome.Phenotype.AddRange(genes);
             chromosome.NumOfConstant = numOfConstant;
             chromosome.Fitness = fitness;
+            chromosome.Label = string.Join("", genes);
             return chromosome;
         }
 
