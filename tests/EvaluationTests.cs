@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GarneBex;
 using GarneBex.Enum;
 using GarneBex.EvoCOM_improved;
@@ -50,6 +51,19 @@ namespace Tests
             objective.SetValue(components, EquationType.Moltiplicazione);
             Assert.Equal(8, objective.Value);
             Assert.Throws<ArgumentOutOfRangeException>(() => objective.SetValue(components, default(EquationType)));
+        }
+
+        [Fact]
+        public void ConstraintFactorsMeasureTheViolation()
+        {
+            Constraint ratio = new Constraint("r", 1.25, ConstraintType.StressRatio, 1);
+            Constraint above = new Constraint("g", 15, 10, ConstraintType.Generic, 1);
+            Constraint below = new Constraint("g", 2, 4, 10, ConstraintType.Generic, 1);
+            Constraint inside = new Constraint("g", 5, 4, 10, ConstraintType.Generic, 1);
+
+            Assert.Equal(new[] { 0.25, 0.5, 0, 0 }, new[] { ratio, above, below, inside }.Select(c => c.ConstraintFactor));
+            Assert.Equal(new[] { 0.25, 0, 1, 0 }, new[] { ratio, above, below, inside }.Select(c => c.MinConstraintFactor));
+            Assert.Throws<GarneBex.Exception.SolnoLorException>(() => new Constraint("g", 5, 10, 4, ConstraintType.Generic, 1));
         }
 
         private static Chromosome<int> Evaluated(double objective, params Constraint[] constraints)
