@@ -134,7 +134,8 @@ namespace GarneBexExample
             parameters.Add(new Parameter<int>("b", 10, 1, 31));
             parameters.Add(new Parameter<int>("L", 4));
             parameters.Add(new Parameter<int>("h", 20, 1, 61));
-            new ConstrainedIntGenotypeBuilder("beam").SetGenotype(parameters, projParam);
+            ConstrainedIntGenotypeBuilder builder = new ConstrainedIntGenotypeBuilder("beam");
+            builder.SetGenotype(parameters, projParam);
 
             EvalObj area = new EvalObj("area", "b * h", EvolutionObjective.Minimize);
             EvalConstr stress = new EvalConstr("stress", "3500 * L^2 / (b * h^2)", 10, 0.01, 1);
@@ -144,7 +145,7 @@ namespace GarneBexExample
             EvolutionaryAlgorithm<int> algorithm = new EvolutionaryAlgorithm<int>(projParam,
                 doe.Generate,
                 new StaticalPenalty2(new List<EvalObj> { area }).Eval,
-                new ConstrainedIntGenotypeBuilder("beam").SetGenotype,
+                builder.SetGenotype,
                 new ProbArithmethicIntCrossover(0.9, generator, 0.25, parameters).Crossover,
                 new AleatoryMutation(0.3, generator, parameters).Mutate,
                 new CompetenceReplacement<int>(20, EvolutionObjective.Minimize).Replace,
