@@ -12,15 +12,20 @@ namespace Tests
     {
         /// <summary>
         /// A genotype as a caller builds it: the parameters in the given order, sorted and given
-        /// their values by ConstrainedIntGenotypeBuilder.
+        /// their values by ConstrainedIntGenotypeBuilder, which writes the header into projParam.
         /// </summary>
-        public static SolnoLorList<IParameter<int>> Genotype(params Parameter<int>[] parameters)
+        public static SolnoLorList<IParameter<int>> Genotype(GarneBex.GUI.ProjectParameter<int> projParam, params Parameter<int>[] parameters)
         {
             SolnoLorList<IParameter<int>> list = new SolnoLorList<IParameter<int>>();
             foreach (Parameter<int> parameter in parameters)
                 list.Add(parameter);
-            new GarneBex.DOE.Alleles.ConstrainedIntGenotypeBuilder("test").SetGenotype(list, new GarneBex.GUI.ProjectParameter<int>());
+            new GarneBex.DOE.Alleles.ConstrainedIntGenotypeBuilder("test").SetGenotype(list, projParam);
             return list;
+        }
+
+        public static SolnoLorList<IParameter<int>> Genotype(params Parameter<int>[] parameters)
+        {
+            return Genotype(new GarneBex.GUI.ProjectParameter<int>(), parameters);
         }
 
         public static Chromosome<int> Chromosome(int numOfConstant, double fitness, params int[] genes)

@@ -116,9 +116,8 @@ namespace Tests
         public void ExportedPopulationIsReadBackAsDOE()
         {
             string path = Path.Combine(Path.GetTempPath(), "garnebex-doe-" + Guid.NewGuid());
-            SolnoLorList<IParameter<int>> parameters = Build.Genotype(new Parameter<int>("x", 0, 1, 8), new Parameter<int>("C", 3), new Parameter<int>("y", 0, 1, 8));
             ProjectParameter<int> projParam = new ProjectParameter<int>();
-            new ConstrainedIntGenotypeBuilder("test").SetGenotype(parameters, projParam);
+            SolnoLorList<IParameter<int>> parameters = Build.Genotype(projParam, new Parameter<int>("x", 0, 1, 8), new Parameter<int>("C", 3), new Parameter<int>("y", 0, 1, 8));
             Population<int> population = (Population<int>)new SobolIntDOE(5, generator, EvolutionObjective.Minimize).Generate(parameters);
             for (int i = 0; i < population.Genome.Count; i++)
             {

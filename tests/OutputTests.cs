@@ -30,8 +30,7 @@ namespace Tests
         {
             ProjectParameter<int> projParam = new ProjectParameter<int>();
             projParam.OutputFilePath = Path.Combine(folder, name);
-            new GarneBex.DOE.Alleles.ConstrainedIntGenotypeBuilder("test").SetGenotype(
-                Build.Genotype(new Parameter<int>("x", 0, 1, 5), new Parameter<int>("C", 2), new Parameter<int>("y", 0, 1, 5)), projParam);
+            Build.Genotype(projParam, new Parameter<int>("x", 0, 1, 5), new Parameter<int>("C", 2), new Parameter<int>("y", 0, 1, 5));
             return projParam;
         }
 
