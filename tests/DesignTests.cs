@@ -89,6 +89,17 @@ namespace Tests
                 Assert.Contains(chromosome[1], parameters[1].Values);
                 Assert.Contains(chromosome[2], parameters[2].Values);
             }
+
+            // Steps other than 1: the genes are values, and a parameter with as many levels as
+            // experiments (t with 5, n with 6 for 5 experiments) stays within its values.
+            SolnoLorList<IParameter<int>> stepped = Build.Genotype(new Parameter<int>("w", 10, 5, 4), new Parameter<int>("K", 7),
+                new Parameter<int>("n", 0, 1, 6), new Parameter<int>("t", -3, 2, 5), new Parameter<int>("L", 120));
+            IPopulation<int> diagonal = new DiagonalIntDOE(8, generator, EvolutionObjective.Minimize).Generate(stepped);
+            for (int i = 0; i < 8; i++)
+                Assert.Equal(new List<int> { 7, 120, 10 + 5 * (i % 4), i % 6, -3 + 2 * (i % 5) }, Build.Genes(diagonal[i]));
+            foreach (IChromosome<int> chromosome in new DiagonalIntDOE(5, generator, EvolutionObjective.Minimize).Generate(stepped).Genome)
+                for (int i = 0; i < 5; i++)
+                    Assert.Contains(chromosome[i], stepped[i].Values);
         }
 
         [Fact]
@@ -110,6 +121,18 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 5, 4 }, population.Genome.Select(c => c[1]));
             Assert.Equal(new[] { 1, 2, 3, 4 }, population.Genome.Select(c => c.ID));
             Assert.All(population.Genome, c => Assert.True(double.IsNaN(c.Fitness) && c.Objectives.Count == 0));
+            // The catalog keeps its results, the design that stands in it twice too.
+            Assert.Equal(new[] { 10.0, 10, 20, 50, 60 }, catalog.Select(c => c.Fitness));
+            Assert.All(catalog, c => Assert.Single(c.Objectives));
+
+            // Under Maximize the highest fitness is the best.
+            ChromCatalog<int> maximized = new ChromCatalog<int>();
+            double[] fitness = { 27, 600, 125, 576 };
+            for (int x = 0; x < fitness.Length; x++)
+                maximized.Add(Build.Chromosome(1, fitness[x], 3, x));
+            UserIntDOE best = new UserIntDOE(new RandomIntDOE(2, generator, EvolutionObjective.Maximize));
+            best.AcquireBestPopulation(maximized, 2);
+            Assert.Equal(new[] { 1, 3 }, best.InitialPopulation.Genome.Select(c => c[1]));
         }
 
         [Fact]

@@ -62,6 +62,7 @@ namespace Tests
             children.AddRange(new ImprovedDiscreteCrossover<int>(1, generator, 3).Crossover(Parents()));
 
             Assert.Equal(4, children.Count);
+            Assert.All(children, c => Assert.Equal(1, c.NumOfConstant));
             foreach (IChromosome<int> child in children)
                 for (int i = 0; i < 4; i++)
                     Assert.Contains(child[i], Parents().Select(p => p[i]));
@@ -75,6 +76,7 @@ namespace Tests
             // 0.33 * p0 + 0.67 * p1 and the mirror, rounded: genes 1 and 8 give 6 and 3.
             Assert.Equal(new List<int> { 7, 6, 5, 4 }, Build.Genes(fixedChildren[0]));
             Assert.Equal(new List<int> { 7, 3, 3, 3 }, Build.Genes(fixedChildren[1]));
+            Assert.All(fixedChildren, c => Assert.Equal(1, c.NumOfConstant));
 
             List<IChromosome<int>> children = new ProbArithmethicIntCrossover(1, new Random(1), 0.25, parameters)
                 .Crossover(new List<IChromosome<int>> { Build.Chromosome(1, 1, 7, 0, 9, 3), Build.Chromosome(1, 2, 7, 9, 0, 3) });
@@ -85,6 +87,7 @@ namespace Tests
             }
             Assert.Equal(7, children[0][0]);
             Assert.Equal(3, children[1][3]);
+            Assert.All(children, c => Assert.Equal(1, c.NumOfConstant));
             Assert.InRange(children[0][1], 2, 7);
         }
 
@@ -148,6 +151,13 @@ namespace Tests
                 });
                 Assert.True(population.Genome.Where((c, i) => !Build.Genes(c).SequenceEqual(before[i])).Any(), name);
             }
+
+            // The scrambled stretch takes in the last gene: with two variables they get swapped.
+            Population<int> pairs = new Population<int>();
+            for (int i = 0; i < 20; i++)
+                pairs.Genome.Add(Build.Chromosome(2, i, 7, 120, 1, 2));
+            new ScrambleMutation(1, generator).Mutate(pairs);
+            Assert.Contains(pairs.Genome, c => Build.Genes(c).SequenceEqual(new[] { 7, 120, 2, 1 }));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
 using GarneBex;
 using GarneBex.Enum;
 using GarneBex.Events;
@@ -50,12 +51,17 @@ namespace Tests
             List<List<string>> logged = new List<List<string>>();
             projParam.PrintOnListView += (sender, e) => { Assert.Same(projParam, sender); logged.Add(e.StringChrom); };
 
-            Assert.True(Serializer<int>.WriteFile(projParam, Design(1, 3, 4, 12, 0.5)));
+            Chromosome<int> first = Design(1, 3, 4, 12, 0.5);
+            Assert.True(Serializer<int>.WriteFile(projParam, first));
             Assert.True(Serializer<int>.WriteFile(projParam, Design(2, 1, 2, 2, 1.5)));
+            // A chromosome written again is logged once more, not once for every write so far.
+            first.SetChromosomeName(3);
+            Assert.True(Serializer<int>.WriteFile(projParam, first));
 
             string[] lines = File.ReadAllLines(projParam.OutputFilePath + ".txt");
-            Assert.Equal(new[] { "ID, Label, C, x, y, stress, area, Fitness, Feasable, Time", "1,234,2,3,4,0.5, 12, 12, True, ", "2,212,2,1,2,1.5, 2, 4, False, " }, lines);
-            Assert.Equal(3, logged.Count);
+            Assert.Equal(new[] { "ID, Label, C, x, y, stress, area, Fitness, Feasable, Time", "1,234,2,3,4,0.5, 12, 12, True, ", "2,212,2,1,2,1.5, 2, 4, False, ",
+                "3,234,2,3,4,0.5, 12, 12, True, " }, lines);
+            Assert.Equal(4, logged.Count);
             Assert.Equal(new[] { "ID", "Label", "C", "x", "y", "stress", "area", "Fitness", "Feasable", "Time" }, logged[0]);
             Assert.Equal(new[] { "2", "212", "2", "1", "2", "1.5", "2", "4", "False", null }, logged[2]);
 
@@ -77,6 +83,14 @@ namespace Tests
             Assert.Equal(new[] { 2, 3, 1 }, read[2].Phenotype);
             Assert.Equal(30, read[2].Objectives[0].Value);
             Assert.Equal(0.9, read[2].Constraints[0].Value, 12);
+
+            // A single chromosome gives its own cleaned document, and the serializer still reads catalogs.
+            Serializer<int> serializer = new Serializer<int>();
+            XmlElement single = serializer.Serialize((IChromosome<int>)catalog[2]).DocumentElement;
+            Assert.Equal("Chromosome", single.LocalName);
+            Assert.Equal("3", single.GetAttribute("ID"));
+            Assert.False(single.HasAttribute("xmlns:xsi"));
+            Assert.Equal(3, serializer.Deserialize(File.ReadAllText(projParam.OutputFilePath + ".xml")).Count);
 
             catalog.RemoveAt(0);
             Assert.True(Serializer<int>.WriteFile(projParam, catalog));

@@ -115,6 +115,17 @@ namespace Tests
                 Assert.True(Math.Abs(parents[0][0] - parents[1][0]) <= 1);
             }
             Assert.Equal(new[] { 0, 1, 8, 9 }, population.Genome.Select(c => c[0]));
+
+            // The largest radius spans the values, not the levels: at the last generation two
+            // designs 17.5 apart, in a space whose diagonal is 17.7, are neighbours.
+            Population<int> corners = new Population<int>();
+            corners.Genome.Add(Build.Chromosome(2, 1, 7, 120, 10, 0, -3));
+            corners.Genome.Add(Build.Chromosome(2, 0, 7, 120, 25, 4, 5));
+            SubPopSelection wide = new SubPopSelection(new TournamentSelection<int>(2, new Random(2), EvolutionObjective.Minimize, 2), 0.1, 1,
+                Build.Genotype(new Parameter<int>("w", 10, 5, 4), new Parameter<int>("K", 7), new Parameter<int>("n", 0, 1, 6),
+                    new Parameter<int>("t", -3, 2, 5), new Parameter<int>("L", 120)), 10);
+            wide.counterGen = 10;
+            Assert.Contains(Enumerable.Range(0, 20).Select(d => wide.Select(corners)), p => p[0][2] != p[1][2]);
         }
     }
 }

@@ -36,6 +36,7 @@ namespace GarneBex.Crossover
             // parents.
             for (int i = 0; i < parents[0].Phenotype.Count; i++)
                 offSpring1.Phenotype.Add(parents[generator.Next(0, parents.Count)][i]);
+            offSpring1.NumOfConstant = parents[0].NumOfConstant;
 
             offspring.Add(offSpring1);
 

@@ -45,6 +45,8 @@ namespace GarneBex.Crossover
             // parameterless constructor.
             for (i = 0; i < this.NumOfOffsprings; i++)
                 children.Add((IChromosome<T>)Activator.CreateInstance(parents[0].GetType()));
+            foreach (IChromosome<T> child in children)
+                child.NumOfConstant = parents[0].NumOfConstant;
             // The gene count comes from the first parent, so every parent needs at least that many
             // genes.
             for (i = 0; i < parents[0].Phenotype.Count;i++ )

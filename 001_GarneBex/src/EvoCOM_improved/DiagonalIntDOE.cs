@@ -51,7 +51,7 @@ namespace GarneBex.EvoCOM_improved
                     }
                     else
                     {
-                        chromosome.Phenotype.Add(item.NumberOfElements/numberOfExperiments*i + i%item.NumberOfElements);
+                        chromosome.Phenotype.Add(item.Values[(item.NumberOfElements/numberOfExperiments*i + i%item.NumberOfElements) % item.NumberOfElements]);
                     }
                 }
                

@@ -34,6 +34,7 @@ namespace GarneBex.EvoCOM_improved
             // runtime type.
             IChromosome<int> offSpring1 = (IChromosome<int>)Activator.CreateInstance(parents[0].GetType());
             IChromosome<int> offSpring2 = (IChromosome<int>)Activator.CreateInstance(parents[0].GetType());
+            offSpring1.NumOfConstant = offSpring2.NumOfConstant = parents[0].NumOfConstant;
 
             double lambda = 0.33; 
 

@@ -50,10 +50,11 @@ namespace GarneBex.EvoCOM_improved
 			}
 
 			// Children are new instances of the first parent's class, so that class needs a
-			// parameterless constructor. Only Phenotype is filled here; other fields keep their
-			// constructed values.
+			// parameterless constructor. Only Phenotype and NumOfConstant are filled here; other
+			// fields keep their constructed values.
 			child0 = (IChromosome<int>)Activator.CreateInstance(parents[0].GetType());
 			child1 = (IChromosome<int>)Activator.CreateInstance(parents[0].GetType());
+			child0.NumOfConstant = child1.NumOfConstant = parents[0].NumOfConstant;
 
 			// p falls in [intervalModifier, 1 - intervalModifier). With 0.25, p = r * 0.5 + 0.25,
 			// so p lies between 0.25 and 0.75.

@@ -41,8 +41,7 @@ namespace GarneBex.EvoCOM_improved
             : base(selection.numberParents, selection.generator, selection.objective)
         {
             // The ratios are fractions of the diagonal of the whole search space. For parameters
-            // with 5 and 4 values the diagonal is 5, so ratios 0.1 and 0.8 give radii of 0.5 and
-            // 4.
+            // spanning 4 and 3 the diagonal is 5, so ratios 0.1 and 0.8 give radii of 0.5 and 4.
             Double MaximumRadius = CalculateMaximumRadius(parameters);
             this.RadiusMax = maxRadiusRatio * MaximumRadius;
             this.RadiusMin = minRadiusRatio * MaximumRadius;
@@ -156,9 +155,9 @@ namespace GarneBex.EvoCOM_improved
             Double Distance = 0;
             for (Int32 counter = 0; counter < parameters.Count; counter++)
             {
-                // Each parameter spans indices 0 to NumberOfElements - 1, so its extent is
-                // NumberOfElements - 1. A parameter with a single value adds nothing.
-                Distance = Distance + Math.Pow(parameters[counter].NumberOfElements - 1, 2);
+                // Distance measures gene values, so each parameter's extent is UpperBound -
+                // LowerBound. A constant adds nothing.
+                Distance = Distance + Math.Pow(parameters[counter].UpperBound - parameters[counter].LowerBound, 2);
             }
             return Math.Sqrt(Distance);
         }

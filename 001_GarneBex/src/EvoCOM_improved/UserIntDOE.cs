@@ -94,9 +94,9 @@ namespace GarneBex.EvoCOM_improved
 
             foreach (Chromosome<int> item in OldCatalog)
             {
-                if (!item.IsAlreadyProcessed(item, FitnessChromCheker)) //if is not equal > 0
+                Chromosome<int> newItem = (Chromosome<int>)item.Clone();
+                if (!newItem.IsAlreadyProcessed(newItem, FitnessChromCheker)) //if is not equal > 0
                 {
-                    Chromosome<int> newItem = (Chromosome<int>)item.Clone();
                     newItem.ID = IDCount;
                     newItem.Objectives.Clear();
                     newItem.Constraints.Clear();
@@ -142,7 +142,7 @@ namespace GarneBex.EvoCOM_improved
             {
                 if (y == null) return 1;
 
-                int retval = x.Fitness.CompareTo(y.Fitness);
+                int retval = objective == EvolutionObjective.Maximize ? y.Fitness.CompareTo(x.Fitness) : x.Fitness.CompareTo(y.Fitness);
                 
                 if (retval != 0)
                     return retval;

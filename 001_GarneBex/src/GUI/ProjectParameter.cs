@@ -177,11 +177,12 @@ namespace GarneBex.GUI
         }
 
         /// <summary>
-        /// Each call adds one more subscription, so hooking the same chromosome twice forwards
-        /// every string twice.
+        /// A chromosome is hooked once: a later call for the same chromosome replaces the earlier
+        /// subscription, so every string is forwarded once.
         /// </summary>
         public void SetListViewEventHandler(Chromosome<T> ChromObj)
         {
+            ChromObj.StringIsReadyToPrint -= new Chromosome<T>.PrintOnListViewEventHandler(ChromObj_StringIsReadyToPrint);
             ChromObj.StringIsReadyToPrint += new Chromosome<T>.PrintOnListViewEventHandler(ChromObj_StringIsReadyToPrint);
         }
         /// <summary>

@@ -38,9 +38,9 @@ namespace GarneBex.Mutation
             mutant.Phenotype.AddRange(chromosome.Phenotype.GetRange(0, cut1));
             chromosome.Phenotype.RemoveRange(0,cut1);
 
-            for (int    i = 0; i < cut2-cut1; i++)
+            for (int    i = 0; i <= cut2-cut1; i++)
             {
-                int j = this.generator.Next(0, cut2-cut1-i);                
+                int j = this.generator.Next(0, cut2-cut1+1-i);                
                 mutant.Phenotype.Add(chromosome[j]);
                 chromosome.Phenotype.RemoveAt(j);
             }

@@ -26,8 +26,9 @@ namespace GarneBex.Serialize
 	public class Serializer<T>
 	{
 		/// <summary>
-		/// Shared XmlSerializer for ChromCatalog&lt;T&gt;. Deserialize uses it as built, while each
-		/// WriterSerialize call replaces it with a fresh one for the same type.
+		/// Shared XmlSerializer for ChromCatalog&lt;T&gt;. Deserialize uses it as built, while the
+		/// catalog's WriterSerialize replaces it with a fresh one for the same type; a single
+		/// chromosome gets a serializer of its own type.
 		/// </summary>
 		protected internal XmlSerializer s = null;
 		protected internal Type type = null;
@@ -123,8 +124,7 @@ namespace GarneBex.Serialize
 		private TextWriter WriterSerialize(IChromosome<T> Config)
 		{
 			TextWriter writer = new StringWriter();
-			this.s = new XmlSerializer(this.type);
-			this.s.Serialize(writer, Config);
+			new XmlSerializer(Config.GetType()).Serialize(writer, Config);
 			writer.Flush();
 			return writer;
 
