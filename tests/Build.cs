@@ -28,6 +28,16 @@ namespace Tests
             return Genotype(new GarneBex.GUI.ProjectParameter<int>(), parameters);
         }
 
+        /// <summary>
+        /// Steps other than 1, sorted to [K, L, w, n, t]: w = 10..25 by 5, K = 7, n = 0..5,
+        /// t = -3..5 by 2, L = 120.
+        /// </summary>
+        public static SolnoLorList<IParameter<int>> SteppedGenotype()
+        {
+            return Genotype(new Parameter<int>("w", 10, 5, 4), new Parameter<int>("K", 7), new Parameter<int>("n", 0, 1, 6),
+                new Parameter<int>("t", -3, 2, 5), new Parameter<int>("L", 120));
+        }
+
         public static Chromosome<int> Chromosome(int numOfConstant, double fitness, params int[] genes)
         {
             Chromosome<int> chromosome = new Chromosome<int>();

@@ -92,8 +92,7 @@ namespace Tests
 
             // Steps other than 1: the genes are values, and a parameter with as many levels as
             // experiments (t with 5, n with 6 for 5 experiments) stays within its values.
-            SolnoLorList<IParameter<int>> stepped = Build.Genotype(new Parameter<int>("w", 10, 5, 4), new Parameter<int>("K", 7),
-                new Parameter<int>("n", 0, 1, 6), new Parameter<int>("t", -3, 2, 5), new Parameter<int>("L", 120));
+            SolnoLorList<IParameter<int>> stepped = Build.SteppedGenotype();
             IPopulation<int> diagonal = new DiagonalIntDOE(8, generator, EvolutionObjective.Minimize).Generate(stepped);
             for (int i = 0; i < 8; i++)
                 Assert.Equal(new List<int> { 7, 120, 10 + 5 * (i % 4), i % 6, -3 + 2 * (i % 5) }, Build.Genes(diagonal[i]));

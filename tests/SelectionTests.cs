@@ -122,8 +122,7 @@ namespace Tests
             corners.Genome.Add(Build.Chromosome(2, 1, 7, 120, 10, 0, -3));
             corners.Genome.Add(Build.Chromosome(2, 0, 7, 120, 25, 4, 5));
             SubPopSelection wide = new SubPopSelection(new TournamentSelection<int>(2, new Random(2), EvolutionObjective.Minimize, 2), 0.1, 1,
-                Build.Genotype(new Parameter<int>("w", 10, 5, 4), new Parameter<int>("K", 7), new Parameter<int>("n", 0, 1, 6),
-                    new Parameter<int>("t", -3, 2, 5), new Parameter<int>("L", 120)), 10);
+                Build.SteppedGenotype(), 10);
             wide.counterGen = 10;
             Assert.Contains(Enumerable.Range(0, 20).Select(d => wide.Select(corners)), p => p[0][2] != p[1][2]);
         }
