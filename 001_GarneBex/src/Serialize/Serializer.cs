@@ -366,7 +366,6 @@ namespace GarneBex.Serialize
             ProjParam.SetListViewEventHandler((Chromosome<T>)Config);
 
 			System.IO.FileInfo FI = new FileInfo(ProjParam.OutputFilePath + ".txt");
-			System.IO.StreamWriter sr;
 
 			// ID 1 starts a new file: the old one is deleted, and the header string is built and
 			// stored in ProjParam. This also runs outside the try, so a format without header
@@ -385,7 +384,8 @@ namespace GarneBex.Serialize
 
 			try
 			{
-				sr = new System.IO.StreamWriter(FI.FullName, true);
+				// The writer is closed when the try block is left, a failed write included.
+				using System.IO.StreamWriter sr = new System.IO.StreamWriter(FI.FullName, true);
 				
 				// The header is written only before the first row. SetChromosomeHeaderList runs
 				// after GetChromosomeHeaderString has filled the header list.
