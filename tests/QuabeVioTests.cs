@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using QuabeVio.SolnoLorSt7API;
 using QuabeVioExample;
 using Xunit;
@@ -40,7 +41,10 @@ namespace Tests
                 Assert.Equal(1, beams);
                 Assert.Equal(b, xyz);
                 Assert.Equal(beam, connection);
-                Assert.NotEqual(0, St7APICall.St7GetNodeXYZ(3, 3, ref xyz[0]));
+                // The text of an error code comes back through the caller's buffer.
+                StringBuilder error = new StringBuilder(64);
+                Assert.Equal(0, St7APICall.St7GetAPIErrorString(St7APICall.St7GetNodeXYZ(3, 3, ref xyz[0]), error, error.Capacity));
+                Assert.Equal("Node not found", error.ToString());
                 Assert.NotEqual(0, St7APICall.St7GetElementConnection(3, Program.EntityBeam, 2, ref connection[0]));
                 Assert.Equal(0, St7APICall.St7CloseFile(3));
             }

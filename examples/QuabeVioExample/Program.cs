@@ -8,6 +8,7 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 using QuabeVio.SolnoLorSt7API;
 
 namespace QuabeVioExample
@@ -72,7 +73,8 @@ namespace QuabeVioExample
                 Check("St7GetElementConnection", St7APICall.St7GetElementConnection(uID, EntityBeam, b, ref connection[0]));
                 Console.WriteLine("  beam {0}: nodes {1} {2}", b, connection[0], connection[1]);
             }
-            Console.WriteLine("St7GetNodeXYZ of node 99 returns {0}", St7APICall.St7GetNodeXYZ(uID, 99, ref xyz[0]));
+            int missing = St7APICall.St7GetNodeXYZ(uID, 99, ref xyz[0]);
+            Console.WriteLine("St7GetNodeXYZ of node 99 returns {0}: {1}", missing, ErrorString(missing));
             Check("St7CloseFile", St7APICall.St7CloseFile(uID));
             return 0;
         }
@@ -80,7 +82,17 @@ namespace QuabeVioExample
         private static void Check(string call, int result)
         {
             if (result != 0)
-                throw new InvalidOperationException(call + " returned " + result);
+                throw new InvalidOperationException(call + " returned " + result + ": " + ErrorString(result));
+        }
+
+        /// <summary>
+        /// The API's description of an error code.
+        /// </summary>
+        private static string ErrorString(int iErr)
+        {
+            StringBuilder text = new StringBuilder(256);
+            St7APICall.St7GetAPIErrorString(iErr, text, text.Capacity);
+            return text.ToString();
         }
     }
 }

@@ -229,3 +229,14 @@ int St7GetTotal(int uID, int Entity, int *Total)
         return ERR_ENTITY;
     return ERR_NONE;
 }
+
+/* Describes one of the return codes above in ErrorString, a buffer of MaxLen characters. */
+int St7GetAPIErrorString(int iErr, char *ErrorString, int MaxLen)
+{
+    static const char *messages[] = { "No error", "No model open with this uID", "File not read or written",
+                                      "Node not found", "Element not found", "Entity not known" };
+    if (MaxLen < 1)
+        return ERR_FILE;
+    snprintf(ErrorString, (size_t)MaxLen, "%s", iErr >= ERR_NONE && iErr <= ERR_ENTITY ? messages[iErr] : "Unknown error");
+    return ERR_NONE;
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Text;
 
 namespace QuabeVio.SolnoLorSt7API
 {
@@ -98,7 +99,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="TitleString">Returns the title retrieved.</param>
 		/// <param name="MaxLen">The maximum length of the title in TitleString, which should be at least ST7TTULen.</param>
 		/// <returns>int</returns>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetTitle(int uID, int TitleType, string TitleString, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetTitle(int uID, int TitleType, StringBuilder TitleString, int MaxLen);
 
 		/// <summary>
 		/// Returns the currently defined local coordinate system parameters defined by UCSId. Straus7 allows the user to define cylindrical and spherical local coordinate systems as described useful for radial symmetry problems.
@@ -118,7 +119,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="UCSName">Returns the name of the UCS.</param>
 		/// <param name="MaxLen">The maximum length of the UCS name, which should be at least ST7NameLen+1.</param>
 		/// <returns>int</returns>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetUCSName(int uID, int UCSId, string UCSName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetUCSName(int uID, int UCSId, StringBuilder UCSName, int MaxLen);
 
 		/// <summary>
 		/// Returns the UCSId of an existing UCS, given the Index ranging from 2 to the value returned by St7GetNumUCS.
@@ -161,7 +162,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="CaseName">Returns the name of the Load Case.</param>
 		/// <param name="MaxLen">The maximum length of the Load Case, which should be at least ST7NameLen+1.</param>
 		/// <returns>int</returns>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetLoadCaseName(int uID, int CaseNum, string CaseName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetLoadCaseName(int uID, int CaseNum, StringBuilder CaseName, int MaxLen);
 
 		/// <summary>
 		/// Retrieves the name of a Freedom Case given an index ranging from 1 to the value returned by the St7GetNumFreedomCase function.
@@ -171,7 +172,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="CaseName">Returns the name of the Freedom Case.</param>
 		/// <param name="MaxLen">The maximum length of the Freedom Case, which should be at least ST7NameLen+1.</param>
 		/// <returns>int</returns>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetFreedomCaseName(int uID, int CaseNum, string CaseName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetFreedomCaseName(int uID, int CaseNum, StringBuilder CaseName, int MaxLen);
 
 		/// <summary>
 		/// Returns the default parameters set to a given load case. The number of load cases may be retrieved using the <A href="St7GetNumLoadCase.htm">St7GetNumLoadCase</A> function.
@@ -207,7 +208,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="CaseName">Returns the name of the Combinations Case.</param>
 		/// <param name="MaxLen">The maximum length of the Load Case, which should be at least ST7NameLen+1.</param>
 		/// <returns>int</returns>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetLSACombinationName(int uID, int CaseNum, string CaseName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetLSACombinationName(int uID, int CaseNum, StringBuilder CaseName, int MaxLen);
 
 		/// <summary>
 		/// Returns the position of a node.
@@ -305,7 +306,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="PropName">Returns the name of the property.</param>
 		/// <param name="MaxLen">The maximum length of the property, which should be at least ST7NameLen+1.</param>
 		/// <returns>int</returns>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetPropertyName(int uID, int Entity, int PropNum, string PropName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetPropertyName(int uID, int Entity, int PropNum, StringBuilder PropName, int MaxLen);
 
 		/// <summary>
 		/// Returns the properties of a beam property.
@@ -435,7 +436,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// MaxLen gives its length, following the same buffer and length pattern as the other name
 		/// getters.
 		/// </summary>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetGroupIdName(int uID, int ID, string GName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetGroupIdName(int uID, int ID, StringBuilder GName, int MaxLen);
 		/// <summary>
 		/// NumGroups receives the group count; it is the upper bound for the Index passed to
 		/// St7GetGroupByIndex.
@@ -445,7 +446,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// Returns both the name and the GroupID of the group at Index, so one call is enough when
 		/// walking all groups in a loop bounded by St7GetNumGroups.
 		/// </summary>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetGroupByIndex(int uID, int Index, string GName, int MaxLen, ref int GroupID);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetGroupByIndex(int uID, int Index, StringBuilder GName, int MaxLen, ref int GroupID);
 		/// <summary>
 		/// Creates a group named GName under ParentID; ChildID receives the new group's ID, which
 		/// is what St7SetElementGroup later expects.
@@ -471,7 +472,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// Returns a spectral file name into the caller-supplied FileName buffer of length MaxLen;
 		/// this is the value St7OpenResultFile accepts as SpectralName.
 		/// </summary>
-		[DllImport(addressOfStraus7API)] public static extern int St7GetUserSpectralName(int uID, string FileName, int MaxLen);
+		[DllImport(addressOfStraus7API)] public static extern int St7GetUserSpectralName(int uID, StringBuilder FileName, int MaxLen);
 
 		/// <summary>
 		/// Gets the nodal result for a given node and case from Static, Spectral, Freedom, Buckling or Eigen solutions.
@@ -1683,7 +1684,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="MaxLen">The maximum length of ErrorString, which should be at least ST7MaxMsgLen.</param>
 		/// <returns>int</returns>
         [DllImport(addressOfStraus7API)]
-        public static extern int St7GetAPIErrorString(int iErr, string ErrorString, int MaxLen);
+        public static extern int St7GetAPIErrorString(int iErr, StringBuilder ErrorString, int MaxLen);
 
 		/// <summary>
 		/// This function converts the solver errors for the previous analysis in to an error string.
@@ -1693,7 +1694,7 @@ namespace QuabeVio.SolnoLorSt7API
 		/// <param name="MaxLen">The maximum length of ErrorString, which should be at least ST7MaxSolverMsgLen.</param>
 		/// <returns>int</returns>
         [DllImport(addressOfStraus7API)]
-        public static extern int St7GetSolverErrorString(int iErr, string ErrorString, int MaxLen);
+        public static extern int St7GetSolverErrorString(int iErr, StringBuilder ErrorString, int MaxLen);
 
 		/// <summary>
 		/// This function removes coincident geometrical entities and re-meshes elements. St7ZipMesh is required after the connectivity of a mesh has been changed.
