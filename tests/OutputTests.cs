@@ -155,6 +155,8 @@ namespace Tests
             int id = 0;
             foreach (int[] design in new[] { new[] { 3, 4, 12 }, new[] { 1, 2, 2 }, new[] { 2, 2, 4 }, new[] { 4, 4, 16 } })
                 Serializer<int>.WriteFile(projParam, Design(++id, design[0], design[1], design[2], design[2] > 2 ? 0.5 : 1.5));
+            // A blank first line is skipped like any row that is not a design.
+            File.WriteAllText(projParam.OutputFilePath + ".txt", "\n" + File.ReadAllText(projParam.OutputFilePath + ".txt"));
             string exe = typeof(OutputTests).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().Single(a => a.Key == "HistoryPlotExe").Value;
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + projParam.OutputFilePath + ".txt\" 1.1 Minimize");

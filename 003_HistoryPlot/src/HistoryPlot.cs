@@ -69,6 +69,7 @@ namespace History_Plot
 			constraintChart.FileName = Directory.GetParent(filename).FullName + Path.AltDirectorySeparatorChar + Path.GetFileNameWithoutExtension(filename) + "_feasable.jpg";
 			ReadFromFile(tempfile, constraintChart, false, ratio);
 			constraintChart.Draw( objective );
+			File.Delete(tempfile);
 		}
 
 		private static void ForceLocalCulture() {
@@ -102,7 +103,7 @@ namespace History_Plot
 					i++;
 				}
 				// Any row that fails to parse is skipped, including short rows; only the first
-				// such row supplies the axis titles.
+				// such row with at least four columns supplies the axis titles.
 				try
 				{
 					float ftx = (float)Convert.ToDouble(col[0]);
@@ -129,7 +130,7 @@ namespace History_Plot
 				{
 					//First line of file is heading
 					//read first and fourth last column and title it accordingly
-					if( nobody_read ) {
+					if( nobody_read && col.Length >= 4 ) {
 						string xtitle = col[0];
 						string ytitle = col[col.Length-4];
 						chart.strXTitle = xtitle;
@@ -141,8 +142,9 @@ namespace History_Plot
 			}
 			sr.Close();
 			
-			// With no accepted rows the min and max stay at their int sentinels and these spans
-			// overflow.
+			// With no accepted rows the min and max stay at their int sentinels: the chart then
+			// spans 0 to 0, so that the spans don't overflow.
+			if( maxx < minx ) maxx = minx = maxy = miny = 0;
 			chart.ftScaleX = maxx - minx;
 			chart.ftScaleY = maxy - miny;
 			chart.ftXorigin = minx;

@@ -153,6 +153,7 @@ namespace History_Plot
 				plast=p;
 			}
 			Bitmapb.Save(FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+			Penpblue.Dispose(); Penpblack.Dispose(); Brushbblack.Dispose(); Fontfarial.Dispose();
 		}
 
 
