@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using GarneBex;
 using GarneBex.Interface;
 using Utilities.SolnoLorCollections;
@@ -44,7 +46,7 @@ namespace Tests
             chromosome.Phenotype.AddRange(genes);
             chromosome.NumOfConstant = numOfConstant;
             chromosome.Fitness = fitness;
-            chromosome.Label = string.Join("", genes);
+            chromosome.SetChromosomeName(0);
             return chromosome;
         }
 
@@ -62,6 +64,15 @@ namespace Tests
         public static List<int> Genes(IChromosome<int> chromosome)
         {
             return new List<int>(chromosome.Phenotype);
+        }
+
+        /// <summary>
+        /// Runs action on a thread of its own and fails when it hangs, that is when it has not
+        /// ended after ten seconds.
+        /// </summary>
+        public static void Finishes(Action action)
+        {
+            Xunit.Assert.True(Task.Run(action).Wait(10000), "still running after ten seconds");
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Tests
             Assert.Equal(new[] { "ID", "Label", "C1", "C2", "V1" }, projParam.HeaderChromosomeListString);
             Assert.Equal(new List<int> { 10, 15, 20, 25 }, parameters[2].Values);
             Assert.Equal(25, parameters[2].UpperBound);
-            Assert.Equal(3, parameters[2].ID);
+            Assert.Equal(new[] { 1, 2, 3 }, parameters.Select(p => p.ID));
             IChromosome<int> design = new RandomIntDOE(2, generator, EvolutionObjective.Minimize).Generate(parameters)[0];
             Assert.Equal(new List<int> { 7, 9 }, Build.Genes(design).Take(2).ToList());
             Assert.Equal(2, design.NumOfConstant);
@@ -99,6 +99,12 @@ namespace Tests
             foreach (IChromosome<int> chromosome in new DiagonalIntDOE(5, generator, EvolutionObjective.Minimize).Generate(stepped).Genome)
                 for (int i = 0; i < 5; i++)
                     Assert.Contains(chromosome[i], stepped[i].Values);
+
+            // More experiments than the 4 x 5 designs: each design once, then repeats.
+            IPopulation<int> all = null;
+            Build.Finishes(() => all = new DiagonalIntDOE(25, generator, EvolutionObjective.Minimize).Generate(parameters));
+            Assert.Equal(25, all.Genome.Count);
+            Assert.Equal(20, all.Genome.Take(20).Select(c => c.Label).Distinct().Count());
         }
 
         [Fact]
@@ -132,6 +138,10 @@ namespace Tests
             UserIntDOE best = new UserIntDOE(new RandomIntDOE(2, generator, EvolutionObjective.Maximize));
             best.AcquireBestPopulation(maximized, 2);
             Assert.Equal(new[] { 1, 3 }, best.InitialPopulation.Genome.Select(c => c[1]));
+
+            // Genes 1, 23 and 12, 3 are two designs.
+            Chromosome<int> oneTwentyThree = Build.Chromosome(0, double.NaN, 1, 23);
+            Assert.False(oneTwentyThree.IsAlreadyProcessed(oneTwentyThree, new List<Chromosome<int>> { Build.Chromosome(0, 1, 12, 3) }));
         }
 
         [Fact]
@@ -159,6 +169,10 @@ namespace Tests
                 Assert.Equal(population.Genome.Select(Build.Genes), doe.InitialPopulation.Genome.Select(Build.Genes));
                 Assert.Equal(population.Genome.Select(c => c.Label), doe.InitialPopulation.Genome.Select(c => c.Label));
                 Assert.Equal(new[] { 1, 2, 3, 4, 5 }, doe.InitialPopulation.Genome.Select(c => c.ID));
+
+                // A file that can't be written is reported.
+                Build.Finishes(() => Assert.Throws<GarneBex.Exception.SolnoLorException>(() =>
+                    UserIntDOE.ExportPopulationAsDOE(population, projParam, Path.Combine(path, "doe"))));
             }
             finally
             {

@@ -50,6 +50,10 @@ namespace Tests
             Assert.Equal(6, objective.Value);
             objective.SetValue(components, EquationType.Moltiplicazione);
             Assert.Equal(8, objective.Value);
+            objective.SetValue(components, EquationType.Sotrazione);
+            Assert.Equal(-2, objective.Value);
+            objective.SetValue(components, EquationType.Divisione);
+            Assert.Equal(0.5, objective.Value);
             Assert.Throws<ArgumentOutOfRangeException>(() => objective.SetValue(components, default(EquationType)));
         }
 

@@ -95,15 +95,21 @@ namespace Tests
         public void DirectionalCrossoverRecombinesTheVariablesAmongTheirValues()
         {
             HashSet<string> children = new HashSet<string>();
+            HashSet<int> lastGenes = new HashSet<int>();
             for (int seed = 0; seed < 20; seed++)
             {
                 IChromosome<int> child = new DirectionalCrossover(1, new Random(seed), EvolutionObjective.Minimize, parameters).Crossover(Parents())[0];
                 Assert.Equal(7, child[0]);
                 Assert.Equal(1, child.NumOfConstant);
-                Assert.All(child.Phenotype.Skip(1), g => Assert.InRange(g, 0, 9));
+                // Each gene lies between the parents' values (1..8, 2..6, 3..4), both ends included.
+                Assert.InRange(child[1], 1, 8);
+                Assert.InRange(child[2], 2, 6);
+                Assert.InRange(child[3], 3, 4);
                 children.Add(string.Join(",", child.Phenotype));
+                lastGenes.Add(child[3]);
             }
             Assert.True(children.Count > 1);
+            Assert.Equal(2, lastGenes.Count);
         }
 
         [Fact]
@@ -158,6 +164,13 @@ namespace Tests
                 pairs.Genome.Add(Build.Chromosome(2, i, 7, 120, 1, 2));
             new ScrambleMutation(1, generator).Mutate(pairs);
             Assert.Contains(pairs.Genome, c => Build.Genes(c).SequenceEqual(new[] { 7, 120, 2, 1 }));
+
+            // Beside a best allele that is the last value, the directional mutation also takes that value.
+            Population<int> nearBest = new Population<int>();
+            for (int i = 0; i < 10; i++)
+                nearBest.Genome.Add(Build.Chromosome(1, i, 7, 9 - i % 2, 9 - i % 2, 9 - i % 2));
+            new DirectionalMutation(1, generator, parameters, EvolutionObjective.Minimize).Mutate(nearBest);
+            Assert.Contains(nearBest.Genome, c => c.Phenotype.Skip(1).Contains(9));
         }
 
         [Fact]

@@ -52,6 +52,7 @@ namespace Tests
             projParam.PrintOnListView += (sender, e) => { Assert.Same(projParam, sender); logged.Add(e.StringChrom); };
 
             Chromosome<int> first = Design(1, 3, 4, 12, 0.5);
+            first.SetProcessingTime(new TimeSpan(0, 0, 1, 1, 500));
             Assert.True(Serializer<int>.WriteFile(projParam, first));
             Assert.True(Serializer<int>.WriteFile(projParam, Design(2, 1, 2, 2, 1.5)));
             // A chromosome written again is logged once more, not once for every write so far.
@@ -59,15 +60,22 @@ namespace Tests
             Assert.True(Serializer<int>.WriteFile(projParam, first));
 
             string[] lines = File.ReadAllLines(projParam.OutputFilePath + ".txt");
-            Assert.Equal(new[] { "ID, Label, C, x, y, stress, area, Fitness, Feasable, Time", "1,234,2,3,4,0.5, 12, 12, True, ", "2,212,2,1,2,1.5, 2, 4, False, ",
-                "3,234,2,3,4,0.5, 12, 12, True, " }, lines);
+            Assert.Equal(new[] { "ID, Label, C, x, y, stress, area, Fitness, Feasable, Time", "1,2_3_4,2,3,4,0.5, 12, 12, True, 61500",
+                "2,2_1_2,2,1,2,1.5, 2, 4, False, ", "3,2_3_4,2,3,4,0.5, 12, 12, True, 61500" }, lines);
             Assert.Equal(4, logged.Count);
             Assert.Equal(new[] { "ID", "Label", "C", "x", "y", "stress", "area", "Fitness", "Feasable", "Time" }, logged[0]);
-            Assert.Equal(new[] { "2", "212", "2", "1", "2", "1.5", "2", "4", "False", null }, logged[2]);
+            Assert.Equal(new[] { "2", "2_1_2", "2", "1", "2", "1.5", "2", "4", "False", null }, logged[2]);
 
-            // A new first design starts the file again.
-            Assert.True(Serializer<int>.WriteFile(new ProjectParameter<int>(Project("run")), Design(1, 0, 0, 1, 0)));
+            // A new first design starts the file again; a copy of the settings keeps the file type.
+            ProjectParameter<int> again = Project("run");
+            again.OutputFileType = OutputFileType.OnlyTXT;
+            Assert.Equal(OutputFileType.OnlyTXT, new ProjectParameter<int>(again).OutputFileType);
+            Assert.True(Serializer<int>.WriteFile(new ProjectParameter<int>(again), Design(1, 0, 0, 1, 0)));
             Assert.Equal(2, File.ReadAllLines(projParam.OutputFilePath + ".txt").Length);
+
+            // The first lap of the timer runs from Start.
+            projParam.Timer.Start();
+            Assert.InRange(projParam.Timer.ElapsedTime(), TimeSpan.Zero, TimeSpan.FromMinutes(1));
         }
 
         [Fact]
@@ -94,7 +102,7 @@ namespace Tests
 
             catalog.RemoveAt(0);
             Assert.True(Serializer<int>.WriteFile(projParam, catalog));
-            Assert.Equal(new[] { "222", "231" }, Serializer<int>.ReadFile(projParam.OutputFilePath + ".xml").Select(c => c.Label));
+            Assert.Equal(new[] { "2_2_2", "2_3_1" }, Serializer<int>.ReadFile(projParam.OutputFilePath + ".xml").Select(c => c.Label));
         }
 
         [Fact]

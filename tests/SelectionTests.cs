@@ -49,6 +49,8 @@ namespace Tests
             // The rank scalings give weights that add up to 1.
             Assert.Equal(1, scalings[0].Scale(Build.Population(fitness)).TotalFitness, 12);
             Assert.Equal(1, scalings[1].Scale(Build.Population(fitness)).TotalFitness, 12);
+            // Gamma lies in the open interval (0, 1).
+            Assert.Throws<GarneBex.Exception.SolnoLorException>(() => new NormalizingScaling<int>(EvolutionObjective.Minimize, 0));
         }
 
         [Fact]

@@ -251,12 +251,12 @@ namespace GarneBex
         }
 
         /// <summary>
-        /// Record the time to the field ProcessingTime.
+        /// Record the time, in milliseconds, to the field ProcessingTime.
         /// </summary>
         /// <param name="timer">System Difference that contains the time between two DateTime's</param>
         public void SetProcessingTime(TimeSpan timer)
         {
-            this.ProcessingTime = string.Format("{0:fff}", timer);
+            this.ProcessingTime = string.Format("{0:0}", timer.TotalMilliseconds);
         }
 
 
@@ -418,7 +418,7 @@ namespace GarneBex
         /// Metodo che assegna il cromosoma con una stringa in modo tale da distinguerlo anche in caso di ID
         /// non univoco. La stringa che viene costruita è ottenuta dal fenotipo del cromosoma. Nel fenotipo sono
         /// contenute tutte le variabili degli elementi finiti. Il "Label" è formato da tali variabili concatenate
-        /// in una stringa.
+        /// in una stringa, separate da '_'.
         /// </summary>
         private string GetChromosomeLabel()
         {
@@ -551,10 +551,12 @@ namespace GarneBex
                     FormattedStr.TrimEnd();
                     break;
                 case GarneBex.Enum.Separator.None:
+                    // the genes are joined by '_', so that distinct phenotypes give distinct labels
                     foreach (T item in ListObj)
                     {
-                        FormattedStr += item.ToString();
+                        FormattedStr = FormattedStr + item.ToString() + "_";
                     }
+                    FormattedStr = FormattedStr.TrimEnd('_');
                     break;
             }
             return FormattedStr;

@@ -121,7 +121,7 @@ namespace GarneBex
                     {
                         if (Value < MinValue)
                         {
-                            if (!(minValue == 0 && minValue == double.NaN))
+                            if (!(minValue == 0 || double.IsNaN(minValue)))
                                 return ((minValue / value) - 1.0);
                             else
                                 return (1e-7/(value));
@@ -232,7 +232,7 @@ namespace GarneBex
 
 		public static bool ValidateMaxValue(double MaxValue, double MinValue, ref string message)
 		{
-            if (MaxValue == Double.NaN)
+            if (Double.IsNaN(MaxValue))
             {
                 message = "Il valore massimo del vincolo non è stato impostato!.";
                 return false;
@@ -247,7 +247,7 @@ namespace GarneBex
 
         public static bool ValidateMinValue(double MinValue, ref string message)
         {
-            if (MinValue == Double.NaN)
+            if (Double.IsNaN(MinValue))
             {
                 message = "Il valore minimo del vincolo non è stato impostato!.";
                 return false;

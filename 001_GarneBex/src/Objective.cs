@@ -97,7 +97,8 @@ namespace GarneBex
                         valore = valore + comp;
                     break;
                 case EquationType.Sotrazione:
-                    foreach (double comp in Parametri)
+                    valore = (double)Parametri[0];
+                    foreach (double comp in Parametri.GetRange(1, Parametri.Count - 1))
                         valore = valore - comp;
                     break;
                 case EquationType.Moltiplicazione:
@@ -106,7 +107,8 @@ namespace GarneBex
                         valore = valore * comp;
                     break;
                 case EquationType.Divisione:
-                    foreach (double comp in Parametri)
+                    valore = (double)Parametri[0];
+                    foreach (double comp in Parametri.GetRange(1, Parametri.Count - 1))
                         valore = valore / comp;
                     break;
                 default:

@@ -288,8 +288,8 @@ namespace GarneBex
             i = 0;
             // For each constant slot index, scans from i for the first constant; if it sits away
             // from that slot, replaces it with a copy whose ID is index + 1 and re-adds it through
-            // AddAt. i is advanced past the variable entries met on the way, so later scans start
-            // beyond them.
+            // AddAt, else it keeps its place and gets ID index + 1. i is advanced past the variable
+            // entries met on the way, so later scans start beyond them.
             while (index < numOfConstant)
             {
                 int j = i;
@@ -303,6 +303,7 @@ namespace GarneBex
                             Parameters.RemoveAt(j);
                             Parameters.AddAt(tmp, index + 1);
                         }
+                        Parameters[index].ID = index + 1;
                         break;
                     }
                     else

@@ -92,13 +92,13 @@ namespace GarneBex.Crossover
             }
             if (posB1 != posB2)
             {
-                currentStep = generator.Next(posB1, posB2);
+                currentStep = generator.Next(posB1, posB2 + 1);
             }
             else
             {
-                currentStep = generator.Next(posB1 - 1, posB1 + 1);
+                currentStep = generator.Next(posB1 - 1, posB1 + 2);
             }
-            posB = currentStep + posB1;
+            posB = currentStep;
             k = parameters[index].Values.Count - 1;
             if (posB < 0 | posB > k)
             {

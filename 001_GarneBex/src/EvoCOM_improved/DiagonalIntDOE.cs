@@ -30,6 +30,8 @@ namespace GarneBex.EvoCOM_improved
             List<string> labelList = new List<string>(); //list var
             int index; //index
             int ind;
+            //number of distinct designs that the parameters allow
+            double combinations = parameters.Aggregate(1.0, (n, item) => n * item.NumberOfElements);
             
             //Evaluate the number of the constant parameters
             foreach (IParameter<int> item in parameters)
@@ -56,8 +58,8 @@ namespace GarneBex.EvoCOM_improved
                 }
                
                 chromosome.SetChromosomeName(i);
-                //while there are chromosome with the same label
-                while (labelList.Contains(chromosome.Label))
+                //while there are chromosome with the same label and a design is still unused
+                while (labelList.Count < combinations && labelList.Contains(chromosome.Label))
                 {
                     ind = generator.Next(0, parameters.Count);
                     index = generator.Next(0, parameters[ind].Values.Count);

@@ -55,7 +55,7 @@ namespace GarneBex.EvoCOM_improved
                 {
                     penalty += Math.Pow((consViolation), 1) * constraint.PenaltyParameter;
                 }
-                else if (consViolation > 1)
+                else if (consViolation >= 1)
                 {
                     penalty += Math.Pow((consViolation), 2) * constraint.PenaltyParameter;
                 }

@@ -41,6 +41,7 @@ namespace GarneBex.GUI
             Timer = new Time(clone.Timer);
             this.PrintOnListViewEventHandlerInstance = clone.PrintOnListViewEventHandlerInstance;
             ChromosomeStringFormat = clone.ChromosomeStringFormat;
+            OutputFileType = clone.OutputFileType;
             if (clone.HeaderChromosomeListString != null)
             {
                 HeaderChromosomeListString = new List<String>(clone.HeaderChromosomeListString);

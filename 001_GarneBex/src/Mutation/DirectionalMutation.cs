@@ -146,7 +146,7 @@ namespace GarneBex.Mutation
                     }
                 }
             }
-            posN = generator.Next(min, max);
+            posN = generator.Next(min, max + 1);
             if (posN >= value)
             {
                 posN = value-1;

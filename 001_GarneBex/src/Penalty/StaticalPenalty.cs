@@ -48,13 +48,13 @@ namespace GarneBex.Penalty
             foreach(IConstraint constraint in population[Index].Constraints)
             {
                 // A factor below 1 other than zero, negatives included, adds factor times
-                // PenaltyParameter. A factor above 1 adds its square times PenaltyParameter. A
-                // factor of exactly 0 or 1 adds nothing.
+                // PenaltyParameter. A factor of 1 or above adds its square times PenaltyParameter.
+                // A factor of exactly 0 adds nothing.
                 if(constraint.ConstraintFactor < 1 && constraint.ConstraintFactor != 0)
                 {
                     penalty += Math.Pow(constraint.ConstraintFactor, 1) * constraint.PenaltyParameter;
                 }
-                else if(constraint.ConstraintFactor > 1)
+                else if(constraint.ConstraintFactor >= 1)
                 {
                     penalty += Math.Pow(constraint.ConstraintFactor, 2) * constraint.PenaltyParameter;
                 }

@@ -41,7 +41,7 @@ namespace GarneBex.Serialize
             set { this.totalTime = value; }
         }
         /// <summary>
-        /// Time evolution start
+        /// Time evolution start, counted from the start of the calendar so that it keeps the date
         /// </summary>
         [XmlElement("StartTime", IsNullable = false)]
         public TimeSpan StartTime
@@ -67,7 +67,7 @@ namespace GarneBex.Serialize
         public void Start()
         {
             DateTime day = DateTime.Now;
-            this.StartTime = day.TimeOfDay;
+            this.StartTime = new TimeSpan(day.Ticks);
         }
         /// <summary>
         /// Stop timer for evolution.
@@ -75,10 +75,10 @@ namespace GarneBex.Serialize
         public void Stop()
         {
             DateTime day = DateTime.Now;
-            this.TotalTime = day.TimeOfDay - this.StartTime;
+            this.TotalTime = new TimeSpan(day.Ticks) - this.StartTime;
         }
         /// <summary>
-        /// Compute the partial time.
+        /// Compute the partial time: since Start at the first call, since the previous call later.
         /// </summary>
         /// <returns>The partial time.</returns>
         public TimeSpan ElapsedTime()
@@ -86,14 +86,14 @@ namespace GarneBex.Serialize
             DateTime day = DateTime.Now;
             if (this.partialTime == TimeSpan.Zero)
             {
-                this.elapsedTime = day.TimeOfDay;
-                this.partialTime = this.elapsedTime;
+                this.partialTime = new TimeSpan(day.Ticks);
+                this.elapsedTime = this.partialTime - this.StartTime;
             }
             else
             {
                 TimeSpan difference = new TimeSpan();
                 difference = this.partialTime;
-                this.partialTime = day.TimeOfDay;
+                this.partialTime = new TimeSpan(day.Ticks);
                 this.elapsedTime = this.partialTime - difference;
             }
             return this.elapsedTime;

@@ -79,7 +79,7 @@ namespace GarneBex.Selection.Scaling
         /// <returns>True if the gamma is correct.</returns>
         public static bool ValidateGamma(double gamma, ref string message)
         {
-            if (gamma < 0 || gamma > 1)
+            if (gamma <= 0 || gamma >= 1)
             {
                 message = "Il valore del parametro gamma dev'esser compreso nell'intervallo aperto (0,1)";
                 return false;
