@@ -272,11 +272,11 @@ namespace GarneBex
             list.Add("Label");
 
             index = 0;
-            foreach (IParameter<T> test in Parameters)
+            foreach (IParameter<T> parameter in Parameters)
             {
-                if (!test.IsItVariable)
+                if (!parameter.IsItVariable)
                 {
-                    list.Add(test.Label);
+                    list.Add(parameter.Label);
                     index++;
                 }
             }

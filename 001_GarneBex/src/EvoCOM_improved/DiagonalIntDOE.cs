@@ -28,8 +28,8 @@ namespace GarneBex.EvoCOM_improved
             Chromosome<int> chromosome = new Chromosome<int>();
             chromosome.numberOfConstant = 0;
             List<string> labelList = new List<string>(); //list var
-            int index; //index
-            int ind;
+            int valueIndex;
+            int parameterIndex;
             //number of distinct designs that the parameters allow
             double combinations = parameters.Aggregate(1.0, (n, item) => n * item.NumberOfElements);
             
@@ -61,9 +61,9 @@ namespace GarneBex.EvoCOM_improved
                 //while there are chromosome with the same label and a design is still unused
                 while (labelList.Count < combinations && labelList.Contains(chromosome.Label))
                 {
-                    ind = generator.Next(0, parameters.Count);
-                    index = generator.Next(0, parameters[ind].Values.Count);
-                    chromosome.Phenotype[ind] = parameters[ind].Values[index];
+                    parameterIndex = generator.Next(0, parameters.Count);
+                    valueIndex = generator.Next(0, parameters[parameterIndex].Values.Count);
+                    chromosome.Phenotype[parameterIndex] = parameters[parameterIndex].Values[valueIndex];
                     chromosome.SetChromosomeName(i);
                 }
                 population.Genome.Add((IChromosome<int>)chromosome.Clone());

@@ -40,12 +40,12 @@ namespace GarneBex.EvoCOM_improved
             double fitness;
             double paramtersVal = population[Index].Objectives[0].Value;
             EvolutionObjective Objective = Objectives[0].TypeOfObj;
-            double sing = 1;
+            double sign = 1;
 
             fitness = paramtersVal;
             if ((Objective == EvolutionObjective.Minimize && fitness < 0) ||
                 (Objective == EvolutionObjective.Maximize && fitness > 0)) {
-                sing = -1;
+                sign = -1;
             }
 
             foreach (Constraint constraint in population[Index].Constraints)
@@ -64,7 +64,7 @@ namespace GarneBex.EvoCOM_improved
                     penalty += 0;
                 }
             }
-            penaltyVal = paramtersVal * ( 1 + sing * penalty );
+            penaltyVal = paramtersVal * ( 1 + sign * penalty );
             return penaltyVal;
         }
         #endregion

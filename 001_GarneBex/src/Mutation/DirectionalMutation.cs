@@ -101,7 +101,7 @@ namespace GarneBex.Mutation
             int posB = GetPosition(InputParam[index].Values, bestAllele);
             int posC = GetPosition(inputParam[index].Values, Chrom.Phenotype[index]);
             int posN;
-            int value = inputParam[index].Values.Count;
+            int count = inputParam[index].Values.Count;
             int dist = Math.Abs(posB - posC);
             if (dist > 1)
             {
@@ -113,10 +113,10 @@ namespace GarneBex.Mutation
                 }
                 else
                 {
-                    if (posB + variableStep > value)
+                    if (posB + variableStep > count)
                     {
                         min = posB - variableStep;
-                        max = value;
+                        max = count;
                     }
                     else
                     {
@@ -147,9 +147,9 @@ namespace GarneBex.Mutation
                 }
             }
             posN = generator.Next(min, max + 1);
-            if (posN >= value)
+            if (posN >= count)
             {
-                posN = value-1;
+                posN = count-1;
             }
             else
             {

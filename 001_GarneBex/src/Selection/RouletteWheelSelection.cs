@@ -72,7 +72,7 @@ namespace GarneBex.Selection
         /// <param name="population">popolazione dalla quale effettuare la selezione.</param>
         public override List<IChromosome<T>> Select(IPopulation<T> population)
         {
-            bool flag = false;
+            bool found = false;
             // Both arrays are sized by the genome count. maps.Fitness and maps.Chromosomes are
             // read at the same positions, so they need at least as many entries.
             double[] ProductProbability = new double[population.Genome.Count];
@@ -109,7 +109,7 @@ namespace GarneBex.Selection
             // genome that line indexes -1 and throws IndexOutOfRangeException.
             for (int j = 0; j < numberParents; j++)
             {
-                flag = false;
+                found = false;
                 double rnd = generator.NextDouble();
 
                 // Slot 0 covers [0, first cumulative value]; in the example above a draw of 0.05
@@ -123,14 +123,14 @@ namespace GarneBex.Selection
                 // Scans upward until a slot contains the draw. A draw of 0.25 lies between 0.1 and
                 // 0.4 and picks chromosome 1. A draw equal to a boundary goes to the lower of the
                 // two slots.
-                for (int l = 1; !flag; l++)
+                for (int l = 1; !found; l++)
                 {
                     if (rnd >= ProductProbability[l - 1] &&
                         rnd <= ProductProbability[l])
                     {
                         // A clone is added, not the mapped chromosome itself.
                         parents.Add((IChromosome<T>)maps.Chromosomes[l].Clone());
-                        flag = true;
+                        found = true;
                     }
                 }
             }

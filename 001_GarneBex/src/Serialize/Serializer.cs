@@ -30,13 +30,13 @@ namespace GarneBex.Serialize
 		/// catalog's WriterSerialize replaces it with a fresh one for the same type; a single
 		/// chromosome gets a serializer of its own type.
 		/// </summary>
-		protected internal XmlSerializer s = null;
+		protected internal XmlSerializer xmlSerializer = null;
 		protected internal Type type = null;
 
 		public Serializer()
 		{
 			this.type = typeof(ChromCatalog<T>);
-			this.s = new XmlSerializer(this.type);
+			this.xmlSerializer = new XmlSerializer(this.type);
 		}
 
 		public ChromCatalog<T> Deserialize(string xml)
@@ -58,7 +58,7 @@ namespace GarneBex.Serialize
 		/// </summary>
 		public ChromCatalog<T> Deserialize(TextReader reader)
 		{
-			ChromCatalog<T> cat = (ChromCatalog<T>)this.s.Deserialize(reader);
+			ChromCatalog<T> cat = (ChromCatalog<T>)this.xmlSerializer.Deserialize(reader);
 			reader.Close();
 			return cat;
 		}
@@ -114,9 +114,9 @@ namespace GarneBex.Serialize
 
 		private TextWriter WriterSerialize(ChromCatalog<T> chromCatalog)
 		{
-			this.s = new XmlSerializer(this.type);
+			this.xmlSerializer = new XmlSerializer(this.type);
 			TextWriter writer = new StringWriter();
-			this.s.Serialize(writer, chromCatalog);
+			this.xmlSerializer.Serialize(writer, chromCatalog);
 			writer.Flush();
 			return writer;
 
@@ -181,22 +181,22 @@ namespace GarneBex.Serialize
 			// Loads the whole file as one string and deserializes it. Only a SolnoLorException is
 			// caught, and it is rethrown with the Generic code and the same message; file and XML
 			// errors propagate unchanged.
-			Serializer<T> SIrd = new Serializer<T>();
+			Serializer<T> serializer = new Serializer<T>();
 
 			try
 			{
-				string XMLd = string.Empty;
-				using(System.IO.StreamReader srd = new System.IO.StreamReader(file))
+				string xml = string.Empty;
+				using(System.IO.StreamReader reader = new System.IO.StreamReader(file))
 				{
-					XMLd = srd.ReadToEnd();					
-					srd.Close();
+					xml = reader.ReadToEnd();					
+					reader.Close();
 				}
-				return SIrd.Deserialize(XMLd);
+				return serializer.Deserialize(xml);
 			} 
-			catch (SolnoLorException absZd) 
+			catch (SolnoLorException e) 
 			{
 				throw new SolnoLorException(ErrIDException.Generic,
-					"Serializer", "ReadFile", absZd.Message);
+					"Serializer", "ReadFile", e.Message);
 			}
 		}
 
@@ -219,24 +219,24 @@ namespace GarneBex.Serialize
 			// costruisco un catalogo ad ogni chiamata
 			config.Add(new Chromosome<T>(Config)); 
 
-			Serializer<T> SIwr = new Serializer<T>();
+			Serializer<T> serializer = new Serializer<T>();
 
 			try
 			{
-				string XMLwr = SIwr.Serialize(config).OuterXml;
-				System.IO.StreamWriter sr;
-				using(sr = new System.IO.StreamWriter(file, false))
+				string xml = serializer.Serialize(config).OuterXml;
+				System.IO.StreamWriter writer;
+				using(writer = new System.IO.StreamWriter(file, false))
 				{
-					sr.Write(XMLwr);
-					sr.Flush();
-					sr.Close();
+					writer.Write(xml);
+					writer.Flush();
+					writer.Close();
 				}
 				Riuscito = true;
 			} 
-			catch (SolnoLorException absZd) 
+			catch (SolnoLorException e) 
 			{
 				throw new SolnoLorException(ErrIDException.Generic,
-					"Serializer", "WriteFile", absZd.Message);
+					"Serializer", "WriteFile", e.Message);
 			}
 
 			return Riuscito;
@@ -263,7 +263,7 @@ namespace GarneBex.Serialize
 			// aggiungo il singolo C al catalogo
 			config.Add(new Chromosome<T>(Config)); 
 
-			Serializer<T> SIwr = new Serializer<T>();
+			Serializer<T> serializer = new Serializer<T>();
 
 			try
 			{
@@ -286,21 +286,21 @@ namespace GarneBex.Serialize
 				}
 				else
 				{
-					string XMLwr = SIwr.Serialize(config).OuterXml;
-					using (System.IO.StreamWriter sr = new System.IO.StreamWriter(fi.FullName, false))
+					string xml = serializer.Serialize(config).OuterXml;
+					using (System.IO.StreamWriter writer = new System.IO.StreamWriter(fi.FullName, false))
 					{
-						sr.Write(XMLwr);
-						sr.Flush();
-						sr.Close();
+						writer.Write(xml);
+						writer.Flush();
+						writer.Close();
 					}
 				}	// end if (Config.ID == 1)
 
 				Riuscito = true;
 			} 
-			catch (SolnoLorException absZd) 
+			catch (SolnoLorException e) 
 			{
 				throw new SolnoLorException(ErrIDException.Generic,
-					"Serializer", "WriteFile", absZd.Message);
+					"Serializer", "WriteFile", e.Message);
 			}
 
 			return Riuscito;
@@ -322,7 +322,7 @@ namespace GarneBex.Serialize
 
 			FileInfo fi = new FileInfo(ProjParam.OutputFilePath + ".xml");
 
-			Serializer<T> SIwr = new Serializer<T>();
+			Serializer<T> serializer = new Serializer<T>();
 
 			try
 			{
@@ -331,19 +331,19 @@ namespace GarneBex.Serialize
 					// cancello il file creato in precedenza per questo progetto
 					fi.Delete();
 				}
-				string XMLwr = SIwr.Serialize(config).OuterXml;
-				using (System.IO.StreamWriter sr = new System.IO.StreamWriter(fi.FullName, true))
+				string xml = serializer.Serialize(config).OuterXml;
+				using (System.IO.StreamWriter writer = new System.IO.StreamWriter(fi.FullName, true))
 				{
-					sr.Write(XMLwr);
-					sr.Flush();
-					sr.Close();
+					writer.Write(xml);
+					writer.Flush();
+					writer.Close();
 				}
 				Riuscito = true;
 			} 
-			catch (SolnoLorException absZd) 
+			catch (SolnoLorException e) 
 			{
 				throw new SolnoLorException(ErrIDException.Generic,
-					"Serializer", "WriteFile", absZd.Message);
+					"Serializer", "WriteFile", e.Message);
 			}
 			return Riuscito;
 		}
@@ -385,22 +385,22 @@ namespace GarneBex.Serialize
 			try
 			{
 				// The writer is closed when the try block is left, a failed write included.
-				using System.IO.StreamWriter sr = new System.IO.StreamWriter(FI.FullName, true);
+				using System.IO.StreamWriter writer = new System.IO.StreamWriter(FI.FullName, true);
 				
 				// The header is written only before the first row. SetChromosomeHeaderList runs
 				// after GetChromosomeHeaderString has filled the header list.
 				if (Config.ID == 1)
 				{
-					sr.Write(ProjParam.HeaderChromosomeString);
+					writer.Write(ProjParam.HeaderChromosomeString);
 					ProjParam.SetChromosomeHeaderList();
 				}
 				
 				// The row layout comes from ChromosomeStringFormat, the same setting that chose
 				// the header's separators.
-				sr.Write(Config.ToString(ProjParam.ChromosomeStringFormat));
+				writer.Write(Config.ToString(ProjParam.ChromosomeStringFormat));
 				
-				sr.Flush();
-				sr.Close();
+				writer.Flush();
+				writer.Close();
 				Riuscito = true;
 			} 
 			catch (System.Exception) 
