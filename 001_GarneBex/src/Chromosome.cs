@@ -422,9 +422,7 @@ namespace GarneBex
         /// </summary>
         private string GetChromosomeLabel()
         {
-            string FormattedLabel = "";
-            FormattedLabel = this.GetFormattedString(Enum.Separator.None, this.Phenotype);
-            return FormattedLabel;
+            return this.GetFormattedString(Enum.Separator.None, this.Phenotype);
         }
 
         /// <summary>

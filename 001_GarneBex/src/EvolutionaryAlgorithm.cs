@@ -497,7 +497,6 @@ namespace GarneBex
         /// <returns>The approximated solution for the given problem.</returns>
         public IChromosome<T> SolveWithoutImprovement(SolnoLorList<IParameter<T>> Parameters)
         {
-            Time time = new Time();
             int generation;
 
             IPopulation<T> population, offsprings, survivals;

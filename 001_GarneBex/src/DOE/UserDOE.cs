@@ -67,9 +67,6 @@ namespace GarneBex.DOE
 
             // Creo la popolazione e il cromosoma.
             var population = new Population<T>();
-            // Created locally with an int type argument whatever T is; nothing in this method adds
-            // it to the population.
-            var chromosome = new Chromosome<int>();
 
             // Each call raises the counter by one and returns a different, newly created
             // population object.

@@ -69,8 +69,7 @@ namespace GarneBex.EvoCOM_improved
                 for (int counter = offspring[0].NumOfConstant; counter < offspring[0].Phenotype.Count; counter++)
                 {
                     Int32 contIndex = this.generator.Next(0, inputParams[counter].Values.Count);
-                    T value = (T)this.inputParams[counter].Values[contIndex];
-                    offspring[0].Phenotype[counter] = value;
+                    offspring[0].Phenotype[counter] = this.inputParams[counter].Values[contIndex];
                 }
             }
             return offspring;

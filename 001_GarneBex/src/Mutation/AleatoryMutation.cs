@@ -20,7 +20,6 @@ namespace GarneBex.Mutation
 
 		public AleatoryMutation(double probability, Random generator, SolnoLorList<IParameter<int>> parameters) : base(probability, generator)
 		{
-			string message = string.Empty;
 			InputParam = new SolnoLorList<IParameter<int>>(parameters);
 		}
 

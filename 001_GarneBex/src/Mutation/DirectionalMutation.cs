@@ -35,7 +35,6 @@ namespace GarneBex.Mutation
             EvolutionObjective Objective)
             : base(probability, generator)
         {
-            string message = string.Empty;
             this.InputParam = new SolnoLorList<IParameter<int>>(parameters);
             this.objective = Objective;
         }
@@ -97,7 +96,6 @@ namespace GarneBex.Mutation
             int min = 0; //minimum index
             int max = 0; //maximum index
             int variableStep;
-            int k = widht;
             int posB = GetPosition(InputParam[index].Values, bestAllele);
             int posC = GetPosition(inputParam[index].Values, Chrom.Phenotype[index]);
             int posN;
@@ -105,7 +103,7 @@ namespace GarneBex.Mutation
             int dist = Math.Abs(posB - posC);
             if (dist > 1)
             {
-                variableStep = (int)Math.Abs(Math.Ceiling((double)dist / k));
+                variableStep = (int)Math.Abs(Math.Ceiling((double)dist / widht));
                 if (posB - variableStep <= 0)
                 {
                     min = 0;

@@ -116,7 +116,7 @@ namespace GarneBex.Penalty
                         else if (population[Index].Constraints[i].Value < population[Index].Constraints[i].MinValue)
                         {
                             addend += Math.Pow(population[Index].Constraints[i].MinConstraintFactor / minConstrainFactor[i], alfa) *
-                                population[Index].Constraints[i].PenaltyParameter; ;
+                                population[Index].Constraints[i].PenaltyParameter;
                         }
                     }
                     else
@@ -127,7 +127,7 @@ namespace GarneBex.Penalty
                             // Ratio constraints count as violated once Value reaches 1, and they
                             // are normalized by the upper-side maximum.
                             addend += Math.Pow(population[Index].Constraints[i].ConstraintFactor / maxConstrainFactor[i], alfa) *
-                                population[Index].Constraints[i].PenaltyParameter; ;
+                                population[Index].Constraints[i].PenaltyParameter;
                         }
                     }
                 }

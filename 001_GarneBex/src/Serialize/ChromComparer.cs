@@ -28,11 +28,8 @@ namespace GarneBex.Serialize
             this.chromosomeComparision = ChromosomeComparision;
         }
 
-        public int Compare(IChromosome<T> Config1, IChromosome<T> Config2)
+        public int Compare(IChromosome<T> chrom1, IChromosome<T> chrom2)
         {
-            IChromosome<T> chrom1 = Config1;
-            IChromosome<T> chrom2 = Config2;
-
             // Null checks come first so the switch below can read properties without meeting null.
             if (chrom1 == null && chrom2 == null)
             {

@@ -58,8 +58,7 @@ namespace GarneBex.Serialize
         public string GetTime()
         {
             DateTime day = DateTime.Now;
-            string currentTime = "";
-            return currentTime = day.TimeOfDay.ToString();
+            return day.TimeOfDay.ToString();
         }
         /// <summary>
         /// Start timer for evolution.
@@ -91,8 +90,7 @@ namespace GarneBex.Serialize
             }
             else
             {
-                TimeSpan difference = new TimeSpan();
-                difference = this.partialTime;
+                TimeSpan difference = this.partialTime;
                 this.partialTime = new TimeSpan(day.Ticks);
                 this.elapsedTime = this.partialTime - difference;
             }
