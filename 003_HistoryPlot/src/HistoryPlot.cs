@@ -46,8 +46,6 @@ namespace History_Plot
 			String tempfile = Path.GetTempFileName();
 			File.Copy(filename, tempfile, true);
 			
-			FileInfo fileinfo = new FileInfo(filename);
-			
 			// Setting up values for the charts
 			LineChart designChart = new LineChart(1920, 1440); 
 			designChart.strTitle = Path.GetFileNameWithoutExtension(filename) + " History Chart";
@@ -94,8 +92,7 @@ namespace History_Plot
 			String nextline = sr.ReadLine();
 			while (nextline != null)
 			{
-				string[] col = new string[0];
-				col = nextline.Split(',');
+				string[] col = nextline.Split(',');
 
 				int i = 0;
 				while( i < col.Length ) {
@@ -112,7 +109,6 @@ namespace History_Plot
 					double c2 = Convert.ToDouble( col[col.Length-3] );
 					
 					float ftc1 = (float)c1;
-					float ftc2 = (float)c2;
 					
 					// Check whether the ratio between the two values is within the limit
 					double ratio = System.Math.Max(Abs(c2)/Abs(c1), Abs(c1)/Abs(c2));

@@ -102,7 +102,7 @@ namespace History_Plot
 				//draw axis tick
 				Graphicsg.DrawLine(Penpblack, ftxaxispos1 + intticsize, ftxaxispos2, ftxaxispos1 - intticsize, ftxaxispos2);
 			}
-			Graphicsg.DrawString(strYTitle, Fontfarial, Brushbblack, ((int)(intxaxisOffset / 2 - strYTitle.Length / 2 * intFontHeight / 2)), ((int)(intyaxislength / 2 + intxaxisOffset - intFontHeight)));
+			Graphicsg.DrawString(strYTitle, Fontfarial, Brushbblack, intxaxisOffset / 2 - strYTitle.Length / 2 * intFontHeight / 2, intyaxislength / 2 + intxaxisOffset - intFontHeight);
 
 			// Getting best individual
 			double yy = double.NaN;
