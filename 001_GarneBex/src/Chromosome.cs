@@ -272,7 +272,7 @@ namespace GarneBex
 
             string StrOut = "";
             string FormattedStrTMP = "";
-            bool fCV2 = true;
+            bool feasible = true;
 
             switch (StringOutputFormat)
             {
@@ -282,14 +282,14 @@ namespace GarneBex
                     foreach (Constraint item in this.Constraints)
                     {
                         StrOut = StrOut + item.Value.ToString() + ", ";
-                        if (item.ConstraintFactor != 0) fCV2 = false;
+                        if (item.ConstraintFactor != 0) feasible = false;
                     }
                     foreach (Objective item in this.Objectives)
                     {
                         StrOut = StrOut + item.Value.ToString() + ", ";
                     }
 
-                    StrOut = StrOut + this.Fitness.ToString() + ", " + fCV2.ToString() + ", " + this.ProcessingTime + "\n";
+                    StrOut = StrOut + this.Fitness.ToString() + ", " + feasible.ToString() + ", " + this.ProcessingTime + "\n";
                     break;
 
                 case Enum.StringChromValueFormat.CSConfigurazioneCompletaConLV:
@@ -306,7 +306,7 @@ namespace GarneBex
                             FormattedStrTMP = item.Value.ToString("0.000%");
                         }
 
-                        if (item.ConstraintFactor != 0) fCV2 = false;
+                        if (item.ConstraintFactor != 0) feasible = false;
 
                         StrOut = StrOut + FormattedStrTMP + ", ";
                         ChromosomeStrObj.Add(FormattedStrTMP);
@@ -323,7 +323,7 @@ namespace GarneBex
                     StrOut = StrOut + FormattedStrTMP + ", ";
                     ChromosomeStrObj.Add(FormattedStrTMP);
 
-                    FormattedStrTMP = fCV2.ToString();
+                    FormattedStrTMP = feasible.ToString();
                     StrOut = StrOut + FormattedStrTMP + ", ";
                     ChromosomeStrObj.Add(FormattedStrTMP);
 

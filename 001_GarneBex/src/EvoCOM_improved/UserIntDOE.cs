@@ -46,8 +46,8 @@ namespace GarneBex.EvoCOM_improved
                 int ChromIDCount = initialPopulation.Genome.Count + 1;
                 
                 ExtraDOE.numberOfExperiments = NumOfExpFromExtDOE;
-                IPopulation<int> LHSInitPopulation = ExtraDOE.Generate(parameters);
-                foreach (IChromosome<int> item in LHSInitPopulation.Genome)
+                IPopulation<int> ExtraDOEPopulation = ExtraDOE.Generate(parameters);
+                foreach (IChromosome<int> item in ExtraDOEPopulation.Genome)
                 {
                     IChromosome<int> newItem = (IChromosome<int>)item.Clone();
                     newItem.ID = ChromIDCount;
